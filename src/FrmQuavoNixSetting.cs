@@ -93,17 +93,17 @@ namespace Obsalin
 
             i = 2;
             if (IntervalListMin.Text == "")
-               IntervalListMin.Text = "";
+               IntervalListMin.Text = "1";
             if (IntervalListMax.Text == "")
-               IntervalListMax.Text = "";
+               IntervalListMax.Text = "5";
             if (IntervalNextPageMin.Text == "")
-               IntervalNextPageMin.Text = "";
+               IntervalNextPageMin.Text = "1";
             if (IntervalNextPageMax.Text == "")
-               IntervalNextPageMax.Text = "";
+               IntervalNextPageMax.Text = "5";
             if (IntervalDetailMin.Text == "")
-               IntervalDetailMin.Text = "";
+               IntervalDetailMin.Text = "1";
             if (IntervalDetailMax.Text == "")
-               IntervalDetailMax.Text = "";
+               IntervalDetailMax.Text = "5";
             if (FilterUrls.Text.Right(1) == "\n")
                FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
@@ -117,10 +117,12 @@ namespace Obsalin
             Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
             Session.Cfg.FilterUrls = FilterUrls.Text;
             Session.LastUpdate = DateTime.Now;
+            DialogResult = DialogResult.OK;
          }
          catch(Exception ex2)
          {
             App.Debug(string.Format("Oxc3Page:{0} botton OK error ↴ {1}", i, ex2.Message));
+            MessageBox.Show(this, ex2.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
          
       }
@@ -159,7 +161,7 @@ namespace Obsalin
          IsSaveOnlyHasPhone.Text = ct.IsSaveOnlyHasPhone;
 
          LblInterval.Text = ct.Interval;
-         LblIntervalList.Text = ct.GetDetail;
+         LblIntervalList.Text = ct.GetList;
          LblIntervalNextPage.Text = ct.NextPage;
          LblIntervalDetail.Text = ct.GetDetail;
 

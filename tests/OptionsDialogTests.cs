@@ -9,6 +9,20 @@ using Xunit;
 
 public class OptionsDialogTests
 {
+   static int errorBoxes;
+
+   static OptionsDialogTests()
+   {
+      Application.Idle += (s, e) =>
+      {
+         foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is FrmQuavoNixSetting)).ToList())
+         {
+            errorBoxes++;
+            box.Close();
+         }
+      };
+   }
+
    static T Field<T>(object form, string name)
    {
       return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -173,18 +187,35 @@ public class OptionsDialogTests
    }
 
    [Fact]
-   public void Ok_WithAnEmptyInterval_WritesTheErrorAndLeavesTheRestUnwritten()
+   public void Ok_WithAnEmptyInterval_WritesItsDefaultAndTheRest()
+   {
+      var session = Session("{62}81234567890", "8");
+      session.Cfg.IntervalNextPageMin = 7;
+      using (var form = Open(session))
+      {
+         Field<TextBox>(form, "IntervalNextPageMin").Text = "";
+         Field<TextBox>(form, "IntervalDetailMax").Text = "8";
+         Field<TextBox>(form, "FilterUrls").Text = "a.com";
+
+         Field<Button>(form, "btnOK").PerformClick();
+      }
+
+      Assert.Equal(1, session.Cfg.IntervalNextPageMin);
+      Assert.Equal(8, session.Cfg.IntervalDetailMax);
+      Assert.Equal("a.com", session.Cfg.FilterUrls);
+   }
+
+   [Fact]
+   public void Ok_WithANonNumericInterval_ShowsTheErrorAndKeepsTheDialogOpen()
    {
       var session = Session("{62}81234567890", "8");
       session.LastUpdate = DateTime.MinValue;
       TextWriter console = Console.Out;
       var output = new StringWriter();
+      int boxes = errorBoxes;
       using (var form = Open(session))
       {
-         Field<TextBox>(form, "IntervalListMin").Text = "3";
-         Field<TextBox>(form, "IntervalNextPageMin").Text = "";
-         Field<TextBox>(form, "IntervalDetailMax").Text = "8";
-         Field<TextBox>(form, "FilterUrls").Text = "a.com";
+         Field<TextBox>(form, "IntervalNextPageMin").Text = "x";
          Console.SetOut(output);
          try
          {
@@ -194,13 +225,12 @@ public class OptionsDialogTests
          {
             Console.SetOut(console);
          }
+
+         Assert.Equal(DialogResult.None, form.DialogResult);
       }
 
       Assert.StartsWith("Oxc3Page:3 botton OK error ↴ ", output.ToString());
-      Assert.Equal(3, session.Cfg.IntervalListMin);
-      Assert.Equal(1, session.Cfg.IntervalNextPageMin);
-      Assert.Equal(5, session.Cfg.IntervalDetailMax);
-      Assert.Equal(new AppSettings().FilterUrls, session.Cfg.FilterUrls);
+      Assert.Equal(boxes + 1, errorBoxes);
       Assert.Equal(DateTime.MinValue, session.LastUpdate);
    }
 }

@@ -18,7 +18,7 @@ namespace Sunny.UI
 
    public class UIEditForm : Form
    {
-      protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+      protected Button btnOK = new Button { Text = "OK", Dock = DockStyle.Bottom };
 
       public UIEditForm()
       {
