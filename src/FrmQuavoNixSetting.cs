@@ -92,18 +92,19 @@ namespace Obsalin
             Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
             i = 2;
+            AppSettings defaults = new AppSettings();
             if (IntervalListMin.Text == "")
-               IntervalListMin.Text = "1";
+               IntervalListMin.Text = defaults.IntervalListMin.ToString();
             if (IntervalListMax.Text == "")
-               IntervalListMax.Text = "5";
+               IntervalListMax.Text = defaults.IntervalListMax.ToString();
             if (IntervalNextPageMin.Text == "")
-               IntervalNextPageMin.Text = "1";
+               IntervalNextPageMin.Text = defaults.IntervalNextPageMin.ToString();
             if (IntervalNextPageMax.Text == "")
-               IntervalNextPageMax.Text = "5";
+               IntervalNextPageMax.Text = defaults.IntervalNextPageMax.ToString();
             if (IntervalDetailMin.Text == "")
-               IntervalDetailMin.Text = "1";
+               IntervalDetailMin.Text = defaults.IntervalDetailMin.ToString();
             if (IntervalDetailMax.Text == "")
-               IntervalDetailMax.Text = "5";
+               IntervalDetailMax.Text = defaults.IntervalDetailMax.ToString();
             if (FilterUrls.Text.Right(1) == "\n")
                FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
