@@ -67,7 +67,7 @@ namespace Obsalin
          if (SdhInit)
             SetFilterPhoneInitial();
       }
-      private void FrmInstagramSetting_Load(object sender, EventArgs e)
+      private void FrmQuavoNixSetting_Load(object sender, EventArgs e)
       {
          SetCfg(Session.Cfg);
          SdhInit = true;
