@@ -120,10 +120,10 @@ namespace Obsalin
             Session.LastUpdate = DateTime.Now;
             DialogResult = DialogResult.OK;
          }
-         catch(Exception ex2)
+         catch(Exception ex)
          {
-            App.Debug(string.Format("Oxc3Page:{0} botton OK error ↴ {1}", i, ex2.Message));
-            MessageBox.Show(this, ex2.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            App.Debug(string.Format("Oxc3Page:{0} botton OK error ↴ {1}", i, ex.Message));
+            MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
          
       }
@@ -204,9 +204,9 @@ namespace Obsalin
                }
             }         
          }
-         catch(Exception ex2)
+         catch(Exception ex)
          {
-            App.Debug("SetFilterPhoneInitial error ↴ " + ex2.Message);
+            App.Debug("SetFilterPhoneInitial error ↴ " + ex.Message);
          }
          FilterPhoneInitialInfo.Text = result + "（" + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial + "）";
       }
