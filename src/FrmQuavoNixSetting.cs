@@ -176,30 +176,24 @@ namespace Obsalin
       public void SetFilterPhoneInitial()
       {
          string result = "";
-         int i = 0;
          try
          {
-            i = 1;
             FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\n", "");
             Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-            i = 2;
             if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
             {
                string s = PhoneFormat.Text.GetBetween("{", "}");
 
-               i = 3;
                if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                {
                   string[] filters = FilterPhoneInitial.Text.Split(new string[] { ";" }
                   , StringSplitOptions.RemoveEmptyEntries);
                   List<string> ls = new List<string>();
 
-                  i = 4;
                   foreach (var filter in filters)
                      ls.Add(s + filter + "=");
 
-                  i = 5;
                   result = string.Join("&", ls);
                }
             }         
