@@ -1,4 +1,3 @@
-using Obsalin;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
@@ -202,7 +201,7 @@ namespace Obsalin
          {
             App.Debug("SetFilterPhoneInitial error ↴ " + ex.Message);
          }
-         FilterPhoneInitialInfo.Text = result + "（" + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial + "）";
+         FilterPhoneInitialInfo.Text = result + "（" + BaseConfig<CT>.Current.PhoneInitial + "）";
       }
       protected override void Dispose(bool disposing)
       {
